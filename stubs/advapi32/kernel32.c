@@ -1,0 +1,15 @@
+/*
+ * Stand-in for Windows' kernel32.dll, built as libkernel32.so for Mono on Linux: CloseHandle, the one
+ * function that syrolia.SID_Owner.TokenAdjuster declares from it. It closes a token that the advapi32
+ * stand-in's OpenProcessToken opened (a block of memory that it allocated).
+ * Mono reads the last error of a call from errno.
+ */
+#include <errno.h>
+#include <stdlib.h>
+
+int CloseHandle(void *handle)
+{
+    free(handle);
+    errno = 0;
+    return 1;
+}

@@ -1032,9 +1032,9 @@ namespace ACLCleaner
             if (this._objDSReportData2 != null && this._objDataSet2 != null)
                 if (this._objDSReportData2.Tables[0].Rows.Count > 0)
                 {
-                    objProgressBar.Visible = true;
-                    objProgressBar.Minimum = 0;
-                    objProgressBar.Maximum = 100;
+                    objProgressBar2.Visible = true;
+                    objProgressBar2.Minimum = 0;
+                    objProgressBar2.Maximum = 100;
 
                     object[] objData = { _objDSReportData2, objGridReport2 };
 

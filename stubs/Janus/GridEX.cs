@@ -100,7 +100,8 @@ namespace Janus.Windows.GridEX
         }
 
         /// <summary>
-        /// Shows the table's rows afresh; called from another thread, it runs on the grid's own.
+        /// Shows the table's rows afresh, with its columns where the grid has none yet; called from
+        /// another thread, it runs on the grid's own.
         /// </summary>
         public void SetDataBinding(object objDataSource, string strDataMember)
         {
@@ -112,6 +113,8 @@ namespace Janus.Windows.GridEX
 
             DataSource = objDataSource;
             DataMember = strDataMember;
+            if (Columns.Count == 0)
+                RetrieveStructure();
             Rows.Clear();
             foreach (DataRow objRow in ((DataSet)objDataSource).Tables[strDataMember].Rows)
                 Rows.Add(objRow.ItemArray);

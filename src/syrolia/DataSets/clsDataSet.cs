@@ -91,8 +91,6 @@ namespace syrolia.DataSets
                 orderby objDTReportData.Field<string>("Path")
                 select objDTReportData;
 
-            objEnumerabletoDataTableReportAzubiSorted.AsDataView();
-
             foreach (var objDataRow in objEnumerabletoDataTableReportAzubiSorted)
                 objDTReportAzubi.ImportRow(objDataRow);
 

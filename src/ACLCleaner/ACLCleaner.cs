@@ -321,9 +321,10 @@ namespace ACLCleaner
                                                     Directory.SetAccessControl(strPath, objDirectorySecurity);
                                                     MessageBox.Show("Done", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                                                 }
-                                                catch
+                                                catch (Exception exc)
                                                 {
-                                                    MessageBox.Show("For cleaning acl you need admin-rights.", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                                                    _objMessages.fnWriteMessage(exc.Message, exc.StackTrace, clsMessages.MessageType.EXCEPTION, clsMessages.LogType.EVENTLOG);
+                                                    MessageBox.Show(exc.Message + "\nFor cleaning acl you need admin-rights.", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                                                 }
                                             }
                                             else if (File.Exists(strPath))
@@ -337,9 +338,10 @@ namespace ACLCleaner
                                                     File.SetAccessControl(strPath, objFileSecurity);
                                                     MessageBox.Show("Done", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                                                 }
-                                                catch
+                                                catch (Exception exc)
                                                 {
-                                                    MessageBox.Show("For cleaning acl you need admin-rights.", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                                                    _objMessages.fnWriteMessage(exc.Message, exc.StackTrace, clsMessages.MessageType.EXCEPTION, clsMessages.LogType.EVENTLOG);
+                                                    MessageBox.Show(exc.Message + "\nFor cleaning acl you need admin-rights.", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                                                 }
                                             }
                                             else
@@ -561,6 +563,7 @@ namespace ACLCleaner
 		{
 			
 			#region Report for acl-entries
+			StreamReader strReport = null;
 			try
 			{
 				if (CheckLicense()) //license?
@@ -572,8 +575,6 @@ namespace ACLCleaner
 					if (objOpenFileDialog.ShowDialog() == DialogResult.OK)
 					{
                         this.Cursor = Cursors.WaitCursor;
-
-						StreamReader strReport = null;
 
 						try
 						{
@@ -733,6 +734,8 @@ namespace ACLCleaner
 			}
 			finally
 			{
+				if (strReport != null)
+					strReport.Close();
                 // Runs on cancel and on failure too, so the SID grid is shown even when nothing
                 // was imported.
                 this.objGridReport.Visible = true;
@@ -745,6 +748,7 @@ namespace ACLCleaner
         private void ImportReport2()
 		{
 			#region Report for acl-owner
+			StreamReader strReport = null;
 			try
 			{
 				if (CheckLicense()) //license?
@@ -756,8 +760,6 @@ namespace ACLCleaner
 					if (objOpenFileDialog.ShowDialog() == DialogResult.OK)
 					{
                         this.Cursor = Cursors.WaitCursor;
-
-						StreamReader strReport = null;
 
 						try
 						{
@@ -800,13 +802,13 @@ namespace ACLCleaner
 
                                             strTmpPath = string.Empty;
 
-                                            // With exactly two fields the path is the first field
-                                            // and the owner is the last. The third value is always
-                                            // passed empty for owner rows.
+                                            // The path is every field but the last, and the owner
+                                            // is the last. The third value is always passed empty
+                                            // for owner rows.
                                             if (strArray.Length > 2)
                                             {
                                                 strTmpPath = string.Empty;
-                                                for (int i = 0; i < strArray.Length; i++)
+                                                for (int i = 0; i < strArray.Length - 1; i++)
                                                 {
                                                     strTmpPath += strArray[i].ToString();
                                                 }
@@ -863,7 +865,7 @@ namespace ACLCleaner
                                             if (strArray.Length > 2)
                                             {
                                                 strTmpPath = string.Empty;
-                                                for (int i = 0; i < strArray.Length; i++)
+                                                for (int i = 0; i < strArray.Length - 1; i++)
                                                 {
                                                     strTmpPath += strArray[i].ToString();
                                                 }
@@ -929,6 +931,8 @@ namespace ACLCleaner
 			}
 			finally
 			{
+				if (strReport != null)
+					strReport.Close();
                 this.objGridReport2.Visible = true;
                 this.objGridReport.Visible = false;
 			}
@@ -1003,11 +1007,11 @@ namespace ACLCleaner
 
         /// <summary>
         /// Starts one worker for each list that has rows, and both can run at the same time. A list
-        /// that was never imported, or imported with no rows, is skipped.
+        /// that was never imported, imported with no rows, or still being cleaned is skipped.
         /// </summary>
         private void CleanAll()
         {
-            if (this._objDSReportData1 != null && this._objDataSet1 != null)
+            if (this._objDSReportData1 != null && this._objDataSet1 != null && !objJob.IsBusy)
                 if (this._objDSReportData1.Tables[0].Rows.Count > 0)
                 {
                     objProgressBar.Visible = true;
@@ -1029,7 +1033,7 @@ namespace ACLCleaner
                     objJob.RunWorkerAsync(objData);
                 }
 
-            if (this._objDSReportData2 != null && this._objDataSet2 != null)
+            if (this._objDSReportData2 != null && this._objDataSet2 != null && !objJob2.IsBusy)
                 if (this._objDSReportData2.Tables[0].Rows.Count > 0)
                 {
                     objProgressBar2.Visible = true;

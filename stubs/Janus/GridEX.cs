@@ -1,6 +1,5 @@
 // Stand-in for the Janus Windows Forms controls: Janus.Windows.GridEX, a DataGridView that shows the rows of
 // the bound table as they were at the last SetDataBinding.
-using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -100,17 +99,10 @@ namespace Janus.Windows.GridEX
         }
 
         /// <summary>
-        /// Shows the table's rows afresh, with its columns where the grid has none yet; called from
-        /// another thread, it runs on the grid's own.
+        /// Shows the table's rows afresh, with its columns where the grid has none yet.
         /// </summary>
         public void SetDataBinding(object objDataSource, string strDataMember)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new Action<object, string>(SetDataBinding), objDataSource, strDataMember);
-                return;
-            }
-
             DataSource = objDataSource;
             DataMember = strDataMember;
             if (Columns.Count == 0)

@@ -159,7 +159,11 @@ namespace ACLCleaner.Tests
                 Field<Panel>(objForm, "panReport").Visible = true;
                 BindAsImport(Field<GridEX>(objForm, "objGridReport2"), objDSReportData2, 4, 2);
 
+                // The grid refuses a call from the worker's thread.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 Call(objForm, "CleanAll");
+                // Clicked again while the worker is busy, "Clean all" starts nothing.
+                Call(objForm, "objExplorerCleaning_ItemClick", null, new ItemEventArgs(Item(objForm, "objExplorerCleaning", 0, 0)));
                 PumpUntil(() => Item(objForm, "objExplorerReporting", 0, 0).Enabled);
 
                 var strMessages = new[] { "Done.", "Path doesn't exist", "Path doesn't exist" };

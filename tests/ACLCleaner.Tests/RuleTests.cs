@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using syrolia.DataSets;
 using syrolia.Messages;
@@ -32,6 +33,12 @@ namespace ACLCleaner.Tests
             Assert.Equal(new object[] { "/srv/a", "S-1-5-21-2", "Write", "", 2L }, objRows[0].ItemArray);
             Assert.Equal(new object[] { "/srv/b", "S-1-5-21-1", "Read", "", 1L }, objRows[1].ItemArray);
             Assert.Equal(2, objRows.Length);
+
+            // A second call holds the rows filled since, in the one table.
+            objDataSet.FillDataSet("/srv/0", "S-1-5-21-4", "Read");
+            var objTables = objDataSet.GetDataSet().Tables;
+            Assert.Equal(new object[] { "/srv/0", "/srv/a", "/srv/b" }, objTables[0].Rows.Cast<DataRow>().Select(objRow => objRow["Path"]));
+            Assert.Single(objTables);
         }
 
         [Fact]
@@ -67,13 +74,20 @@ namespace ACLCleaner.Tests
             objDataSet.FillDataSet("/nonexistent/aclcleaner/a", "S-1-5-21-1-2-3-1001", "Read");
             objDataSet.FillDataSet("/nonexistent/aclcleaner/b", "S-1-5-21-1-2-3-1002", "Read");
             var objDSReportData = objDataSet.GetDataSet();
+            var objGrid = new GridEX();
+            objGrid.CreateControl();
             var objWorker = new BackgroundWorker { WorkerReportsProgress = true };
             var lstProgress = new List<int>();
             objWorker.ProgressChanged += (sender, e) => lstProgress.Add(e.ProgressPercentage);
+            // As the form's worker does; the grid refuses a call from the worker's thread.
+            objWorker.DoWork += (sender, e) => new SIDHelper().Clean((object[])e.Argument, objWorker, e);
+            Control.CheckForIllegalCrossThreadCalls = true;
 
-            new SIDHelper().Clean(new object[] { objDSReportData, new GridEX() }, objWorker, null);
+            objWorker.RunWorkerAsync(new object[] { objDSReportData, objGrid });
+            PumpUntil(() => !objWorker.IsBusy);
 
             Assert.All(objDSReportData.Tables[0].Rows.Cast<DataRow>(), objRow => Assert.Equal("Path doesn't exist", objRow["Message"]));
+            Assert.All(objGrid.GetRows(), objRow => Assert.Equal("Path doesn't exist", objRow.Cells[3].Value));
             Assert.Equal(new[] { 50, 100 }, lstProgress);
         }
 

@@ -94,8 +94,8 @@ namespace syrolia.DataSets
             foreach (var objDataRow in objEnumerabletoDataTableReportAzubiSorted)
                 objDTReportAzubi.ImportRow(objDataRow);
 
-            // Adds another table each call; the clean loop reads Tables[0], so only the first
-            // call's table is processed.
+            // Replaces the table of an earlier call, so the clean loop's Tables[0] holds every row.
+            _objDSReportData.Tables.Clear();
             _objDSReportData.Tables.Add(objDTReportAzubi);
             return _objDSReportData;
         }

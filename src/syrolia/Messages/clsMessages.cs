@@ -70,7 +70,7 @@ namespace syrolia.Messages
         public void fnWriteMessage(string strException, string strStack, MessageType intMessageType, LogType intLogType)
         {
             // Writes only when the constructor managed to set a source.
-            if (objLog.Source != null)
+            if (!string.IsNullOrEmpty(objLog.Source))
             {
                 try
                 {

@@ -45,8 +45,9 @@ namespace syrolia.SID
                     objWorker);
                 objDSReportData.Tables[0].Rows[dblRow]["Message"] = strMessage;
                 objDSReportData.Tables[0].Rows[dblRow].AcceptChanges();
-                // Rebinding after each row pushes the updated message to the grid.
-                objgridEX.SetDataBinding(objDSReportData, "objDTReportData");
+                // Rebinding after each row pushes the updated message to the grid, on the grid's own
+                // thread.
+                objgridEX.Invoke(new Action(() => objgridEX.SetDataBinding(objDSReportData, "objDTReportData")));
 
                 // Setzen der Security, erst wenn der nächste Pfad nicht mehr der selbe ist
                 if (dblRow + 1 < objDSReportData.Tables[0].Rows.Count)
@@ -138,7 +139,7 @@ namespace syrolia.SID
 
                 objDSReportData.Tables[0].Rows[dblRow]["Message"] = strResult;
                 objDSReportData.Tables[0].Rows[dblRow].AcceptChanges();
-                objgridEX.SetDataBinding(objDSReportData, "objDTReportData");
+                objgridEX.Invoke(new Action(() => objgridEX.SetDataBinding(objDSReportData, "objDTReportData")));
                 // intCounter starts at 1, so progress runs from 1/n up to exactly 100 percent.
                 ReportProgress2(Convert.ToInt32(Math.Round(intCounter / dblRows * 100, 0)), objWorker2);
                 intCounter++;

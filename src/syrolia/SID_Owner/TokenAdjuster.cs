@@ -62,6 +62,10 @@ namespace syrolia.SID_Owner
         [SuppressUnmanagedCodeSecurity]
         private static extern bool CloseHandle(IntPtr handle);
 
+        [DllImport("kernel32", SetLastError = true)]
+        [SuppressUnmanagedCodeSecurity]
+        private static extern IntPtr LocalFree(IntPtr hMem);
+
         /// <summary>
         /// Returns non-zero when the call ran, but even then it can succeed only partly, so the
         /// last Win32 error must also be checked to know whether the privilege was really granted.
@@ -208,7 +212,7 @@ namespace syrolia.SID_Owner
                                 //empty message
                                 strReturn = string.Empty;
                                 // ConvertStringSidToSid allocates the SID natively; the pointer
-                                // receives it on success.
+                                // receives it on success, and LocalFree releases it.
                                 var ptrSid = IntPtr.Zero;
 
                                 // Expects the text form such as S-1-5-...; a malformed string
@@ -220,6 +224,7 @@ namespace syrolia.SID_Owner
                                     var lngRes = SetNamedSecurityInfo(strPath, SE_OBJECT_TYPE.SE_FILE_OBJECT,
                                         SecurityInfos.Owner, ptrSid, IntPtr.Zero, IntPtr.Zero,
                                         IntPtr.Zero);
+                                    LocalFree(ptrSid);
 
                                     if (lngRes != 0)
                                     {

@@ -720,8 +720,6 @@ namespace ACLCleaner
                         this.objExplorerTesting.Groups[0].Items[0].Enabled = true;
                         this.objExplorerCleaning.Groups[0].Items[0].Enabled = true;
                         this.objExplorerReporting.Groups[0].Items[0].Enabled = false;
-
-                        strReport.Close();
 					}
 				}
 			}
@@ -918,7 +916,6 @@ namespace ACLCleaner
 						this.objExplorerCleaning.Groups[0].Items[0].Enabled = true;
 						this.objExplorerReporting.Groups[0].Items[0].Enabled = false;
 
-						strReport.Close();
 						#endregion
 					}
 				}

@@ -35,7 +35,7 @@ namespace ACLCleaner
 
 		private string _strAssemblyProduct = "";
 		private string _strAssemblyVersion = "";
-        private string _strAssemblyCoypright = "";
+        private string _strAssemblyCopyright = "";
 		private System.Windows.Forms.OpenFileDialog objOpenFileDialog;
 		private System.ComponentModel.BackgroundWorker objJob;
 
@@ -135,14 +135,14 @@ namespace ACLCleaner
 			AssemblyName objAssemblyName = System.Reflection.Assembly.GetExecutingAssembly().GetName();
 			// GetCustomAttribute returns null when the attribute is absent, so the assembly must
 			// carry both AssemblyProduct and AssemblyCopyright or the constructor throws.
-			System.Reflection.AssemblyProductAttribute _objAssemblyProductAttribute = (System.Reflection.AssemblyProductAttribute)System.Reflection.AssemblyProductAttribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(System.Reflection.AssemblyProductAttribute));
-			System.Reflection.AssemblyCopyrightAttribute _objAssemblyCopyrightAttribute = (System.Reflection.AssemblyCopyrightAttribute)System.Reflection.AssemblyCopyrightAttribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(System.Reflection.AssemblyCopyrightAttribute));
-			_strAssemblyProduct = _objAssemblyProductAttribute.Product;
+			System.Reflection.AssemblyProductAttribute objAssemblyProductAttribute = (System.Reflection.AssemblyProductAttribute)System.Reflection.AssemblyProductAttribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(System.Reflection.AssemblyProductAttribute));
+			System.Reflection.AssemblyCopyrightAttribute objAssemblyCopyrightAttribute = (System.Reflection.AssemblyCopyrightAttribute)System.Reflection.AssemblyCopyrightAttribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(System.Reflection.AssemblyCopyrightAttribute));
+			_strAssemblyProduct = objAssemblyProductAttribute.Product;
 			_strAssemblyVersion = objAssemblyName.Version.ToString();
-			_strAssemblyCoypright = _objAssemblyCopyrightAttribute.Copyright;			
+			_strAssemblyCopyright = objAssemblyCopyrightAttribute.Copyright;			
 			this.lblVersion.Text = "Product " + _strAssemblyProduct + "\r\n"
 									+ "Version " + _strAssemblyVersion + "\r\n"
-                                    + _strAssemblyCoypright;
+                                    + _strAssemblyCopyright;
 
 			this.objGridReport.Dock = DockStyle.Fill;
 			this.objGridReport2.Dock = DockStyle.Fill;
@@ -304,7 +304,7 @@ namespace ACLCleaner
                                             // The second cell must hold a SID in string form. Any
                                             // other text makes the SecurityIdentifier constructor
                                             // throw, and the outer catch logs it.
-                                            System.Security.Principal.SecurityIdentifier objNTAccount = new System.Security.Principal.SecurityIdentifier(objRow.Cells[1].Value.ToString());
+                                            System.Security.Principal.SecurityIdentifier objSecurityIdentifier = new System.Security.Principal.SecurityIdentifier(objRow.Cells[1].Value.ToString());
                                             if (Directory.Exists(strPath))
                                             {
                                                 // Only the Access section is read, so writing it
@@ -316,7 +316,7 @@ namespace ACLCleaner
                                                     // Removes every access rule for this SID from the
                                                     // in-memory descriptor. Nothing changes on disk
                                                     // until SetAccessControl succeeds.
-                                                    objDirectorySecurity.PurgeAccessRules(objNTAccount);
+                                                    objDirectorySecurity.PurgeAccessRules(objSecurityIdentifier);
 
                                                     Directory.SetAccessControl(strPath, objDirectorySecurity);
                                                     MessageBox.Show("Done", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
@@ -334,7 +334,7 @@ namespace ACLCleaner
 
                                                 try
                                                 {
-                                                    objFileSecurity.PurgeAccessRules(objNTAccount);
+                                                    objFileSecurity.PurgeAccessRules(objSecurityIdentifier);
                                                     File.SetAccessControl(strPath, objFileSecurity);
                                                     MessageBox.Show("Done", _strAssemblyProduct, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                                                 }
@@ -443,7 +443,7 @@ namespace ACLCleaner
 							// A fixed culture keeps the digits and separators of the stamp
 							// independent of the user's settings. Both reports from one export
 							// share this stamp, so they sort and pair by name.
-							string _strDateTime = objDateTime.ToString("yyyy-MM-dd_HH_mm_ss", objCultureInfo);
+							string strDateTime = objDateTime.ToString("yyyy-MM-dd_HH_mm_ss", objCultureInfo);
 
                             
 							// sid report
@@ -467,7 +467,7 @@ namespace ACLCleaner
 								}
 								// WriteAllLines overwrites a file with the same name, which only
 								// happens for two exports within the same second.
-								File.WriteAllLines(Application.StartupPath + "\\" + _strDateTime + "_ACLCleaner_SID.csv", strReport);
+								File.WriteAllLines(Application.StartupPath + "\\" + strDateTime + "_ACLCleaner_SID.csv", strReport);
 							}
 
 							// owner report
@@ -489,7 +489,7 @@ namespace ACLCleaner
 									intCount++;
 								}
                                 
-								File.WriteAllLines(Application.StartupPath + "\\" + _strDateTime + "_ACLCleaner_Owner.csv", strReport2);
+								File.WriteAllLines(Application.StartupPath + "\\" + strDateTime + "_ACLCleaner_Owner.csv", strReport2);
 							}
 
 							this.Cursor = Cursors.Default;
@@ -563,7 +563,7 @@ namespace ACLCleaner
 		{
 			
 			#region Report for acl-entries
-			StreamReader strReport = null;
+			StreamReader objReportReader = null;
 			try
 			{
 				if (CheckLicense()) //license?
@@ -578,7 +578,7 @@ namespace ACLCleaner
 
 						try
 						{
-							strReport = File.OpenText(objOpenFileDialog.FileName);
+							objReportReader = File.OpenText(objOpenFileDialog.FileName);
 						}
 						catch (Exception ex)
 						{
@@ -587,7 +587,7 @@ namespace ACLCleaner
 						}
 
 
-						bool bolDown = false;
+						bool blnHeaderFound = false;
 
 						string[] strFileServer = this.lblFileServer.Text.ToLower(new CultureInfo("de-DE")).Split(';');
 						Array.Sort(strFileServer, StringComparer.Ordinal); //sort server list
@@ -599,18 +599,18 @@ namespace ACLCleaner
 						// empty data set.
 						if (ConfigurationManager.AppSettings["Splitter"] == "2") //old data
 						{
-							// If File.OpenText failed above, strReport is still null here. The
+							// If File.OpenText failed above, objReportReader is still null here. The
 							// first EndOfStream access then throws and the outer catch logs it.
-							while (!strReport.EndOfStream)
+							while (!objReportReader.EndOfStream)
 							{
 							
-								string strLine = strReport.ReadLine().Trim();
+								string strLine = objReportReader.ReadLine().Trim();
 								string strTmpPath = string.Empty;
                             
 								// The header test runs after this block, so the header line itself
 								// is never parsed. Data starts on the next line, and the first
 								// empty line after it ends the table.
-								if (bolDown == true && strLine.Length > 0)
+								if (blnHeaderFound == true && strLine.Length > 0)
 								{
 									char[] chrSplitter = { ',' };
 									string[] strArray = strLine.Split(chrSplitter);
@@ -633,7 +633,7 @@ namespace ACLCleaner
 										}
 									}
 								}
-								else if (bolDown == true)
+								else if (blnHeaderFound == true)
 								{
 									break;
 								}
@@ -646,7 +646,7 @@ namespace ACLCleaner
 								// the import in the outer catch.
 								if (strLine.Contains(ConfigurationManager.AppSettings["SpitterSIDTableEN2"]) || strLine.Contains(ConfigurationManager.AppSettings["SpitterSIDTableDE2"]))
 								{
-									bolDown = true;
+									blnHeaderFound = true;
 								}
 
                             
@@ -654,13 +654,13 @@ namespace ACLCleaner
 						}
 						else if(ConfigurationManager.AppSettings["Splitter"] == "1")//new data
 						{
-							while (!strReport.EndOfStream)
+							while (!objReportReader.EndOfStream)
 							{
 							
-								string strLine = strReport.ReadLine().Trim();
+								string strLine = objReportReader.ReadLine().Trim();
 								string strTmpPath = string.Empty;
                             
-								if (bolDown == true && strLine.Length > 0)
+								if (blnHeaderFound == true && strLine.Length > 0)
 								{
 									char[] chrSplitter = { '\t' };
 									string[] strArray = strLine.Split(chrSplitter);
@@ -680,7 +680,7 @@ namespace ACLCleaner
 										}
 									}
 								}
-								else if (bolDown == true)
+								else if (blnHeaderFound == true)
 								{
 									break;
 								}
@@ -690,7 +690,7 @@ namespace ACLCleaner
 
 								if (strLine.Contains(ConfigurationManager.AppSettings["SpitterSIDTableEN1"]) || strLine.Contains(ConfigurationManager.AppSettings["SpitterSIDTableDE1"]))
 								{
-									bolDown = true;
+									blnHeaderFound = true;
 								}
 
                             
@@ -732,8 +732,8 @@ namespace ACLCleaner
 			}
 			finally
 			{
-				if (strReport != null)
-					strReport.Close();
+				if (objReportReader != null)
+					objReportReader.Close();
                 // Runs on cancel and on failure too, so the SID grid is shown even when nothing
                 // was imported.
                 this.objGridReport.Visible = true;
@@ -746,7 +746,7 @@ namespace ACLCleaner
         private void ImportReport2()
 		{
 			#region Report for acl-owner
-			StreamReader strReport = null;
+			StreamReader objReportReader = null;
 			try
 			{
 				if (CheckLicense()) //license?
@@ -761,7 +761,7 @@ namespace ACLCleaner
 
 						try
 						{
-							strReport = File.OpenText(objOpenFileDialog.FileName);
+							objReportReader = File.OpenText(objOpenFileDialog.FileName);
 						}
 						catch (Exception ex)
 						{
@@ -772,7 +772,7 @@ namespace ACLCleaner
 
 
 						#region If owner list
-						bool bolDown = false;
+						bool blnHeaderFound = false;
 
 						string[] strFileServer = this.lblFileServer.Text.ToLower(new CultureInfo("de-DE")).Split(';');
 						Array.Sort(strFileServer, StringComparer.Ordinal); //sort server list
@@ -782,12 +782,12 @@ namespace ACLCleaner
 
 						if (ConfigurationManager.AppSettings["Splitter"] == "2") //old data
 						{
-							while (!strReport.EndOfStream)
+							while (!objReportReader.EndOfStream)
 							{
 							
-								string strLine = strReport.ReadLine().Trim();                                
+								string strLine = objReportReader.ReadLine().Trim();                                
                             
-								if (bolDown == true && strLine.Length > 0)
+								if (blnHeaderFound == true && strLine.Length > 0)
 								{
 									char[] chrSplitter = { ',' };
 									string[] strArray = strLine.Split(chrSplitter);
@@ -820,7 +820,7 @@ namespace ACLCleaner
 										}
 									}
 								}
-								else if (bolDown == true)
+								else if (blnHeaderFound == true)
 								{
 									break;
 								}
@@ -833,7 +833,7 @@ namespace ACLCleaner
 								// same reason as in ImportReport.
 								if (strLine.Contains(ConfigurationManager.AppSettings["SpitterOwnerTableEN2"]) || strLine.Contains(ConfigurationManager.AppSettings["SpitterOwnerTableDE2"]))
 								{
-									bolDown = true;
+									blnHeaderFound = true;
 								}
 
 
@@ -841,12 +841,12 @@ namespace ACLCleaner
 						}
 						else if (ConfigurationManager.AppSettings["Splitter"] == "1")//new data
 						{
-							while (!strReport.EndOfStream)
+							while (!objReportReader.EndOfStream)
 							{
 							
-								string strLine = strReport.ReadLine().Trim();								
+								string strLine = objReportReader.ReadLine().Trim();								
                             
-								if (bolDown == true && strLine.Length > 0)
+								if (blnHeaderFound == true && strLine.Length > 0)
 								{
 									char[] chrSplitter = { '\t' };
 									string[] strArray = strLine.Split(chrSplitter);
@@ -878,7 +878,7 @@ namespace ACLCleaner
 										}
 									}
 								}
-								else if (bolDown == true)
+								else if (blnHeaderFound == true)
 								{
 									break;
 								}
@@ -887,7 +887,7 @@ namespace ACLCleaner
 
 								if (strLine.Contains(ConfigurationManager.AppSettings["SpitterOwnerTableEN1"]) || strLine.Contains(ConfigurationManager.AppSettings["SpitterOwnerTableDE1"]))
 								{
-									bolDown = true;
+									blnHeaderFound = true;
 								}
 
                             
@@ -928,8 +928,8 @@ namespace ACLCleaner
 			}
 			finally
 			{
-				if (strReport != null)
-					strReport.Close();
+				if (objReportReader != null)
+					objReportReader.Close();
                 this.objGridReport2.Visible = true;
                 this.objGridReport.Visible = false;
 			}
@@ -1102,10 +1102,10 @@ namespace ACLCleaner
         private void objJob2_DoWork(object sender, DoWorkEventArgs e)
         {
             object[] objData = (object[])e.Argument;
-            BackgroundWorker objBackgroundWorker1 = sender as BackgroundWorker;
+            BackgroundWorker objBackgroundWorker2 = sender as BackgroundWorker;
 
             SIDHelper objSIDHelper = new SIDHelper();
-            objSIDHelper.Clean2(objData, objBackgroundWorker1, e);
+            objSIDHelper.Clean2(objData, objBackgroundWorker2, e);
         }
 
         private void objJob2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

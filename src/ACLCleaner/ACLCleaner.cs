@@ -173,9 +173,8 @@ namespace ACLCleaner
 				CheckLicense();
 			}
 
-			#region code later
+			#region Logon-Info
 			WindowsIdentity objWindowsIdentity = System.Security.Principal.WindowsIdentity.GetCurrent();
-			IntPtr tmpAccountToken = objWindowsIdentity.Token; //get current windows account token
 			// Under UAC, IsInRole(Administrator) is true only when the process runs elevated, so
 			// the status text reports elevation rather than group membership.
 			WindowsPrincipal objWindowsPrincipal = new WindowsPrincipal(objWindowsIdentity);
@@ -619,7 +618,6 @@ namespace ACLCleaner
 									{
 										if (strArray.Length > 1)
 										{
-											char[] chrSplitter1 = { '\\' };
 											// Every field between the first and the last is joined
 											// with no separator into the middle value. For example
 											// "a,b,c,d" gives FillDataSet("a", "d", "bc").
@@ -669,7 +667,6 @@ namespace ACLCleaner
 									{
 										if (strArray.Length > 1)
 										{
-											char[] chrSplitter1 = { '\\' };
 											for (int i = 1; i < strArray.Length - 1; i++)
 											{
 												strTmpPath += strArray[i];
@@ -796,7 +793,6 @@ namespace ACLCleaner
 									{
 										if (strArray.Length > 1)
 										{
-											char[] chrSplitter1 = { '\\' };
 
                                             strTmpPath = string.Empty;
 
@@ -808,7 +804,7 @@ namespace ACLCleaner
                                                 strTmpPath = string.Empty;
                                                 for (int i = 0; i < strArray.Length - 1; i++)
                                                 {
-                                                    strTmpPath += strArray[i].ToString();
+                                                    strTmpPath += strArray[i];
                                                 }
                                             }
                                             else
@@ -855,8 +851,6 @@ namespace ACLCleaner
 									{
 										if (strArray.Length > 1)
 										{
-											char[] chrSplitter1 = { '\\' };
-											string[] strArray1 = strArray[0].Split(chrSplitter1);
 											
                                             strTmpPath = string.Empty;
 
@@ -865,7 +859,7 @@ namespace ACLCleaner
                                                 strTmpPath = string.Empty;
                                                 for (int i = 0; i < strArray.Length - 1; i++)
                                                 {
-                                                    strTmpPath += strArray[i].ToString();
+                                                    strTmpPath += strArray[i];
                                                 }
                                             }
                                             else

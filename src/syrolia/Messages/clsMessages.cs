@@ -36,22 +36,22 @@ namespace syrolia.Messages
         {
             // Both attributes are needed: the title names the event source and the product names
             // the log it is created in.
-            var strProductName = (AssemblyProductAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(),
+            var objProductAttribute = (AssemblyProductAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(),
                 typeof(AssemblyProductAttribute));
-            var strAssemblyTitle =
+            var objTitleAttribute =
                 (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(),
                     typeof(AssemblyTitleAttribute));
 
-            if (strAssemblyTitle != null && strProductName != null)
+            if (objTitleAttribute != null && objProductAttribute != null)
             {
                 try
                 {
                     // Creating an event source requires administrative rights; on failure the
                     // catch closes the log and Source stays unset.
-                    if (!EventLog.SourceExists(strAssemblyTitle.Title))
-                        EventLog.CreateEventSource(strAssemblyTitle.Title, strProductName.Product);
+                    if (!EventLog.SourceExists(objTitleAttribute.Title))
+                        EventLog.CreateEventSource(objTitleAttribute.Title, objProductAttribute.Product);
 
-                    objLog.Source = strAssemblyTitle.Title;
+                    objLog.Source = objTitleAttribute.Title;
                 }
 
                 catch
@@ -74,25 +74,23 @@ namespace syrolia.Messages
             {
                 try
                 {
-                    var intMT = Convert.ToInt32(intMessageType);
-                    var intLT = Convert.ToInt32(intLogType);
-                    // Only the EVENTLOG type (3) is written; other log types are silently ignored,
+                    // Only the EVENTLOG type is written; other log types are silently ignored,
                     // as are null texts.
-                    if (strException != null && strStack != null && intLT == 3 && intMT > 0)
+                    if (strException != null && strStack != null && intLogType == LogType.EVENTLOG && intMessageType > 0)
                     {
-                        switch (intMT)
+                        switch (intMessageType)
                         {
                             // Exceptions and errors are both recorded as Error entries.
-                            case 1:
+                            case MessageType.EXCEPTION:
                                 objLog.WriteEntry(strException + "\nStack: " + strStack, EventLogEntryType.Error);
                                 break;
-                            case 2:
+                            case MessageType.ERROR:
                                 objLog.WriteEntry(strException + "\nStack: " + strStack, EventLogEntryType.Error);
                                 break;
-                            case 3:
+                            case MessageType.INFORMATON:
                                 objLog.WriteEntry(strException + "\nStack: " + strStack, EventLogEntryType.Information);
                                 break;
-                            case 4:
+                            case MessageType.WARNING:
                                 objLog.WriteEntry(strException + "\nStack: " + strStack, EventLogEntryType.Warning);
                                 break;
                         }

@@ -84,19 +84,19 @@ namespace syrolia.DataSets
         public DataSet GetDataSet()
         {
             // Clone copies the schema only, so the sorted rows are imported afresh.
-            var objDTReportAzubi = _objDTReportData.Clone();
+            var objDTReportSorted = _objDTReportData.Clone();
             // Sorting by Path puts all entries for one path next to each other, which the clean
             // loop requires to apply each path's security once.
-            var objEnumerabletoDataTableReportAzubiSorted = from objDTReportData in _objDTReportData.AsEnumerable()
-                orderby objDTReportData.Field<string>("Path")
-                select objDTReportData;
+            var objRowsSorted = from objRow in _objDTReportData.AsEnumerable()
+                orderby objRow.Field<string>("Path")
+                select objRow;
 
-            foreach (var objDataRow in objEnumerabletoDataTableReportAzubiSorted)
-                objDTReportAzubi.ImportRow(objDataRow);
+            foreach (var objDataRow in objRowsSorted)
+                objDTReportSorted.ImportRow(objDataRow);
 
             // Replaces the table of an earlier call, so the clean loop's Tables[0] holds every row.
             _objDSReportData.Tables.Clear();
-            _objDSReportData.Tables.Add(objDTReportAzubi);
+            _objDSReportData.Tables.Add(objDTReportSorted);
             return _objDSReportData;
         }
     }

@@ -22,7 +22,7 @@ namespace syrolia.SID
             // Held as a double so the progress division below is not integer division.
             var dblRows = Convert.ToDouble(objDSReportData.Tables[0].Rows.Count);
             var objgridEX = (GridEX)objInput[1];
-            var dblRow = 0;
+            var intRow = 0;
             var strCurrentPath = string.Empty;
 
             foreach (DataRow objrow in objDSReportData.Tables[0].Rows)
@@ -41,21 +41,21 @@ namespace syrolia.SID
                 strCurrentPath = strPath;
 
                 // Row numbers passed are 1-based so the last row reports 100 percent.
-                var strMessage = ProcessACLCleaner(strPath, objrow["SID"].ToString(), dblRows, dblRow + 1,
+                var strMessage = ProcessACLCleaner(strPath, objrow["SID"].ToString(), dblRows, intRow + 1,
                     objWorker);
-                objDSReportData.Tables[0].Rows[dblRow]["Message"] = strMessage;
-                objDSReportData.Tables[0].Rows[dblRow].AcceptChanges();
+                objDSReportData.Tables[0].Rows[intRow]["Message"] = strMessage;
+                objDSReportData.Tables[0].Rows[intRow].AcceptChanges();
                 // Rebinding after each row pushes the updated message to the grid, on the grid's own
                 // thread.
                 objgridEX.Invoke(new Action(() => objgridEX.SetDataBinding(objDSReportData, "objDTReportData")));
 
                 // Setzen der Security, erst wenn der nächste Pfad nicht mehr der selbe ist
-                if (dblRow + 1 < objDSReportData.Tables[0].Rows.Count)
+                if (intRow + 1 < objDSReportData.Tables[0].Rows.Count)
                 {
                     // Rules are written back only at the last row of a run of equal paths; "Done"
                     // marks a directory and "Done." a file, so the message text selects which API
                     // is used.
-                    if (strPath.CompareTo(objDSReportData.Tables[0].Rows[dblRow + 1]["Path"]) != 0)
+                    if (strPath.CompareTo(objDSReportData.Tables[0].Rows[intRow + 1]["Path"]) != 0)
                     {
                         if (strMessage == "Done")
                             Directory.SetAccessControl(strPath, _objDirectorySecurity);
@@ -63,8 +63,8 @@ namespace syrolia.SID
                             File.SetAccessControl(strPath, _objFileSecurity);
                     }
                 }
-                else if (dblRow + 1 == objDSReportData.Tables[0].Rows.Count &&
-                         strPath.CompareTo(objDSReportData.Tables[0].Rows[dblRow]["Path"]) == 0)
+                else if (intRow + 1 == objDSReportData.Tables[0].Rows.Count &&
+                         strPath.CompareTo(objDSReportData.Tables[0].Rows[intRow]["Path"]) == 0)
                 {
                     if (strMessage == "Done")
                         Directory.SetAccessControl(strPath, _objDirectorySecurity);
@@ -72,7 +72,7 @@ namespace syrolia.SID
                         File.SetAccessControl(strPath, _objFileSecurity);
                 }
 
-                dblRow++;
+                intRow++;
             }
         }
 
@@ -113,9 +113,9 @@ namespace syrolia.SID
             var objDSReportData = (DataSet)objInput[0];
             var dblRows = Convert.ToDouble(objDSReportData.Tables[0].Rows.Count);
             var objgridEX = (GridEX)objInput[1];
-            var dblRow = 0;
+            var intRow = 0;
             var strResult = string.Empty;
-            double intCounter = 1;
+            double dblCounter = 1;
 
             foreach (DataRow objrow in objDSReportData.Tables[0].Rows)
             {
@@ -137,13 +137,13 @@ namespace syrolia.SID
                     strResult = "Path doesn't exist";
                 }
 
-                objDSReportData.Tables[0].Rows[dblRow]["Message"] = strResult;
-                objDSReportData.Tables[0].Rows[dblRow].AcceptChanges();
+                objDSReportData.Tables[0].Rows[intRow]["Message"] = strResult;
+                objDSReportData.Tables[0].Rows[intRow].AcceptChanges();
                 objgridEX.Invoke(new Action(() => objgridEX.SetDataBinding(objDSReportData, "objDTReportData")));
-                // intCounter starts at 1, so progress runs from 1/n up to exactly 100 percent.
-                ReportProgress2(Convert.ToInt32(Math.Round(intCounter / dblRows * 100, 0)), objWorker2);
-                intCounter++;
-                dblRow++;
+                // dblCounter starts at 1, so progress runs from 1/n up to exactly 100 percent.
+                ReportProgress2(Convert.ToInt32(Math.Round(dblCounter / dblRows * 100, 0)), objWorker2);
+                dblCounter++;
+                intRow++;
             }
         }
 

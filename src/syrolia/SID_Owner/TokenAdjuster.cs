@@ -12,7 +12,7 @@ namespace syrolia.SID_Owner
     /// </summary>
     public class TokenAdjuster
     {
-        #region Stuff
+        #region Native methods and structures
 
         /// <summary>
         /// Attribute flag placed in the privilege entry's attributes word to switch the privilege
@@ -165,8 +165,6 @@ namespace syrolia.SID_Owner
             var hToken = IntPtr.Zero;
             var tokenPriv = new TOKEN_PRIVILEGES();
             tokenPriv.Privileges = new int[3];
-            var tokenPrivPrevious = new TOKEN_PRIVILEGES();
-            tokenPrivPrevious.Privileges = new int[3];
             var luid = new LUID();
             // Only one privilege entry fits in the three-int array.
             tokenPriv.PrivilegeCount = 1;
@@ -221,17 +219,16 @@ namespace syrolia.SID_Owner
                                 {
                                     // Only the owner is written; group, DACL and SACL are passed
                                     // as zero so they are left as they are.
-                                    var lngRes = SetNamedSecurityInfo(strPath, SE_OBJECT_TYPE.SE_FILE_OBJECT,
+                                    var intResult = SetNamedSecurityInfo(strPath, SE_OBJECT_TYPE.SE_FILE_OBJECT,
                                         SecurityInfos.Owner, ptrSid, IntPtr.Zero, IntPtr.Zero,
                                         IntPtr.Zero);
                                     LocalFree(ptrSid);
 
-                                    if (lngRes != 0)
+                                    if (intResult != 0)
                                     {
-                                        var exception = new Win32Exception(lngRes);
                                         // The numeric code is appended directly after the message
                                         // text with no separator.
-                                        strReturn = "ERROR: " + exception.Message + lngRes;
+                                        strReturn = "ERROR: " + new Win32Exception(intResult).Message + intResult;
                                     }
                                     else
                                     {
@@ -247,14 +244,9 @@ namespace syrolia.SID_Owner
                             else
                             {
                                 //return error
-                                var ex = new Win32Exception(Marshal.GetLastWin32Error());
-                                strReturn = ex.Message;
+                                strReturn = new Win32Exception(Marshal.GetLastWin32Error()).Message;
                             }
                         }
-                        // Convert PTR to TOKEN_PRIVILEGES
-                        var returnPrivilege =
-                            (TOKEN_PRIVILEGES)Marshal.PtrToStructure(ptrTokenPriv, typeof(TOKEN_PRIVILEGES));
-
                         //free the allocated memory
                         Marshal.FreeHGlobal(ptrTokenPriv);
                     }
